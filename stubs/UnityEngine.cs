@@ -18,7 +18,7 @@ namespace UnityEngine
         public static void Destroy(Object o)
         {
             if (o is not GameObject g || !g) return;
-            foreach (var b in g.components.OfType<MonoBehaviour>().ToList()) b.Call("OnDisable");
+            g.Broadcast("OnDisable");
             g.destroyed = true;
             GameObject.scene.Remove(g);
         }
@@ -52,11 +52,12 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => scene.Find(g => g.name == name);
 
-        /// <summary>Runs the method of that name, private ones too, on each behaviour of this object.</summary>
+        /// <summary>Runs the method of that name, private ones too, on each behaviour; counts those that have it.</summary>
+        internal int Broadcast(string methodName) => components.OfType<MonoBehaviour>().ToList().Count(b => b.Call(methodName));
+
         public void SendMessage(string methodName)
         {
-            if (components.OfType<MonoBehaviour>().ToList().Count(b => b.Call(methodName)) == 0)
-                Debug.Log("SendMessage " + methodName + " has no receiver!");
+            if (Broadcast(methodName) == 0) Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
     }
 
