@@ -3,7 +3,6 @@ using UnityEngine;
 public class CameraLookAt : MonoBehaviour 
 {
     private GameObject player;
-	private float firstX;
 	public float delX;
 	public float delY;
 	public float delZ;
